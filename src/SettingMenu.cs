@@ -1,0 +1,9 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Has no members yet; it only serves as a component.
+/// </summary>
+public class SettingMenu : MonoBehaviour {
+
+}
