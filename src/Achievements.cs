@@ -327,73 +327,73 @@ public class Achievements : MonoBehaviour
     //checks if the player has unlocked player 4
     public void UnlockPlayer4Achievement()
     {
-        if (GameData.instance.player3Status == "owned")
+        if (GameData.instance.player4Status == "owned")
         {
-            unlockedPlayer3Text.text = unlockPlayer3Info;
+            unlockedPlayer4Text.text = unlockPlayer4Info;
         }
     }
     //checks if the player has unlocked player 5
     public void UnlockPlayer5Achievement()
     {
-        if (GameData.instance.player3Status == "owned")
+        if (GameData.instance.player5Status == "owned")
         {
-            unlockedPlayer3Text.text = unlockPlayer3Info;
+            unlockedPlayer5Text.text = unlockPlayer5Info;
         }
     }
     //checks if the player has unlocked player 6
     public void UnlockPlayer6Achievement()
     {
-        if (GameData.instance.player3Status == "owned")
+        if (GameData.instance.player6Status == "owned")
         {
-            unlockedPlayer3Text.text = unlockPlayer3Info;
+            unlockedPlayer6Text.text = unlockPlayer6Info;
         }
     }
     //checks if the player has unlocked player 7
     public void UnlockPlayer7Achievement()
     {
-        if (GameData.instance.player3Status == "owned")
+        if (GameData.instance.player7Status == "owned")
         {
-            unlockedPlayer3Text.text = unlockPlayer3Info;
+            unlockedPlayer7Text.text = unlockPlayer7Info;
         }
     }
     //checks if the player has unlocked player 8
     public void UnlockPlayer8Achievement()
     {
-        if (GameData.instance.player3Status == "owned")
+        if (GameData.instance.player8Status == "owned")
         {
-            unlockedPlayer3Text.text = unlockPlayer3Info;
+            unlockedPlayer8Text.text = unlockPlayer8Info;
         }
     }
     //checks if the player has unlocked player 9
     public void UnlockPlayer9Achievement()
     {
-        if (GameData.instance.player3Status == "owned")
+        if (GameData.instance.player9Status == "owned")
         {
-            unlockedPlayer3Text.text = unlockPlayer3Info;
+            unlockedPlayer9Text.text = unlockPlayer9Info;
         }
     }
     //checks if the player has unlocked player 10
     public void UnlockPlayer10Achievement()
     {
-        if (GameData.instance.player3Status == "owned")
+        if (GameData.instance.player10Status == "owned")
         {
-            unlockedPlayer3Text.text = unlockPlayer3Info;
+            unlockedPlayer10Text.text = unlockPlayer10Info;
         }
     }
     //checks if the player has unlocked player 11
     public void UnlockPlayer11Achievement()
     {
-        if (GameData.instance.player3Status == "owned")
+        if (GameData.instance.player11Status == "owned")
         {
-            unlockedPlayer3Text.text = unlockPlayer3Info;
+            unlockedPlayer11Text.text = unlockPlayer11Info;
         }
     }
     //checks if the player has unlocked player 12
     public void UnlockPlayer12Achievement()
     {
-        if (GameData.instance.player3Status == "owned")
+        if (GameData.instance.player12Status == "owned")
         {
-            unlockedPlayer3Text.text = unlockPlayer3Info;
+            unlockedPlayer12Text.text = unlockPlayer12Info;
         }
     }
 

@@ -62,6 +62,8 @@ public class LeaderBoardsManage : MonoBehaviour
 
     private void ReportScore()
     {
+        kills = GameData.instance.totalKills;
+        Social.ReportScore(kills, "Leaderboard01", KillsCheck);
     }
 
     void KillsCheck(bool result)

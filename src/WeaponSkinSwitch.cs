@@ -21,12 +21,11 @@ public class WeaponSkinSwitch : MonoBehaviour {
     }
 
     /// <summary>
-    /// The check allows a step while currentIndex &lt;= maxIndex, so currentIndex can reach
-    /// maxIndex + 1.
+    /// Steps on no further than maxIndex.
     /// </summary>
     public void ChangeObjectNext()
     {
-        if (currentIndex <= maxIndex)
+        if (currentIndex < maxIndex)
         {
             currentIndex += 1;
             SelectObject(currentIndex);
