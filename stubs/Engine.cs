@@ -11,6 +11,9 @@ namespace UnityEngine
     {
         internal static double now;
 
+        /// <summary>Whether the clock has come to due, float rounding aside.</summary>
+        internal static bool Reached(double due) => now >= due - 1e-6;
+
         public static float timeScale = 1f;
         public static float time => (float)now;
         public static float deltaTime => Host.FrameTime * timeScale;

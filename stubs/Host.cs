@@ -15,7 +15,8 @@ namespace Stubs
     public static class Host
     {
         /// <summary>The length of one frame in seconds (50 frames a second).</summary>
-        public const float FrameTime = 0.02f;
+        public const float FrameTime = (float)FrameSeconds;
+        const double FrameSeconds = 0.02;
 
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
@@ -37,7 +38,7 @@ namespace Stubs
         /// </summary>
         public static void Frame()
         {
-            Time.now += Time.deltaTime;
+            Time.now += FrameSeconds * Time.timeScale;
             MonoBehaviour[] unstarted;
             while ((unstarted = Behaviours().Where(b => b.awoken && !b.started && Live(b)).ToArray()).Length > 0)
             {
@@ -54,12 +55,12 @@ namespace Stubs
             {
                 if (!coroutines.Contains(c)) continue;
                 if (!c.owner || !c.owner.gameObject.activeInHierarchy) coroutines.Remove(c);
-                else if (Time.now >= c.resumeAt && !c.Step()) coroutines.Remove(c);
+                else if (Time.Reached(c.resumeAt) && !c.Step()) coroutines.Remove(c);
             }
             foreach (Invocation i in invokes.ToArray())
             {
                 if (!i.owner) invokes.Remove(i);
-                else if (Time.now >= i.due)
+                else if (Time.Reached(i.due))
                 {
                     i.due += i.repeat;
                     Call(i.owner, i.method);
@@ -68,7 +69,7 @@ namespace Stubs
             Send("LateUpdate");
             foreach (var d in destroys.ToArray())
             {
-                if (Time.now < d.due) continue;
+                if (!Time.Reached(d.due)) continue;
                 destroys.Remove(d);
                 DestroyNow(d.obj);
             }
