@@ -25,6 +25,23 @@ public class LevelTests : Scene
         return enemy;
     }
 
+    static Camera MainCamera(Vector3 forward)
+    {
+        var cam = Add<Camera>();
+        cam.tag = "MainCamera";
+        cam.transform.rotation = Quaternion.LookRotation(forward);
+        return cam;
+    }
+
+    /// <summary>A player moved by the stick through TPSUserControl, with the camera facing +x.</summary>
+    static TPSUserControl Controlled()
+    {
+        MainCamera(Vector3.right);
+        GameObject player = Player();
+        player.AddComponent<TPSCharacter>();
+        return player.AddComponent<TPSUserControl>();
+    }
+
     static GameObject Copy(string prefab) => GameObject.Find(prefab + "(Clone)");
 
     static int Copies(string prefab) => GameObject.FindGameObjectsWithTag("Untagged").Count(o => o.name == prefab + "(Clone)");
@@ -32,9 +49,7 @@ public class LevelTests : Scene
     /// <summary>A player with a gun, firing bullets along +z, and the main camera that shakes.</summary>
     static GunShoot Gun(int currentAmmo, int reserve, GameObject player = null)
     {
-        var cam = Add<Camera>(position: new Vector3(0, 2, -4));
-        cam.tag = "MainCamera";
-        cam.gameObject.AddComponent<CameraShakeManage>();
+        MainCamera(Vector3.forward).gameObject.AddComponent<CameraShakeManage>();
         player ??= Player();
         player.AddComponent<CharacterMovement>();
         player.AddComponent<PlayerActions>();
@@ -58,12 +73,7 @@ public class LevelTests : Scene
     [Fact]
     public void StickMovesTheCharacterCameraRelative()
     {
-        var cam = Add<Camera>();
-        cam.tag = "MainCamera";
-        cam.transform.rotation = Quaternion.LookRotation(Vector3.right);
-        GameObject player = Player();
-        player.AddComponent<TPSCharacter>();
-        player.AddComponent<TPSUserControl>();
+        GameObject player = Controlled().gameObject;
         Host.Frame();
         Host.SetAxis("Vertical", 1);
         Run(0.5f);
@@ -83,12 +93,8 @@ public class LevelTests : Scene
     [Fact]
     public void AimingTurnsTheTurretAndTheBodyAndFeedsTheAnimator()
     {
-        var cam = Add<Camera>();
-        cam.tag = "MainCamera";
-        cam.transform.rotation = Quaternion.LookRotation(Vector3.right);
-        GameObject player = Player();
-        player.AddComponent<TPSCharacter>();
-        var control = player.AddComponent<TPSUserControl>();
+        TPSUserControl control = Controlled();
+        GameObject player = control.gameObject;
         control.player_turret = Add<Transform>(player);
         control.aim = control.lookInCameraDirection = true;
         Host.SetAxis("Horizontal2", 0.1f);
@@ -208,8 +214,7 @@ public class LevelTests : Scene
     [Fact]
     public void TracedShotDrawsToWhatTheCentreRayHitsAndReloads()
     {
-        var cam = Add<Camera>();
-        cam.tag = "MainCamera";
+        MainCamera(Vector3.forward);
         var gun = Wire(Add<GunScript>(Add<Animator>().gameObject));
         gun.gunEnd.position = new Vector3(0.5f, -0.5f, 1);
         var line = gun.gameObject.AddComponent<LineRenderer>();

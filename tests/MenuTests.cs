@@ -237,16 +237,21 @@ public class MenuTests : Scene
             "http://www.twitter.com/torririx/", "http://" }, opened.Replace("OpenURL ", "").TrimEnd().Split('\n'));
     }
 
-    [Fact]
-    public void LeaderboardButtonsSignInPostAndShowTheScore()
+    static string PressLeaderboardButtons()
     {
         var view = Add<LeaderboardView>();
-        string shown = Output(() =>
+        return Output(() =>
         {
             view.OnLogin("player");
             view.OnPostScore();
             view.OnShowLeaderboard();
         });
+    }
+
+    [Fact]
+    public void LeaderboardButtonsSignInPostAndShowTheScore()
+    {
+        string shown = PressLeaderboardButtons();
         Assert.True(Social.localUser.authenticated);
         Assert.Contains("PROVIDE_YOUR_LEADERBOARD_ID_HERE: 100", shown);
     }
@@ -254,14 +259,8 @@ public class MenuTests : Scene
     [Fact]
     public void LeaderboardKeepsNoScoreWithoutSignIn()
     {
-        var view = Add<LeaderboardView>();
         Host.NoAccount = true;
-        string shown = Output(() =>
-        {
-            view.OnLogin("player");
-            view.OnPostScore();
-            view.OnShowLeaderboard();
-        });
+        string shown = PressLeaderboardButtons();
         Assert.Contains("Failed to authenticate", shown);
         Assert.Contains("Failed to report score", shown);
         Assert.DoesNotContain(": 100", shown);
