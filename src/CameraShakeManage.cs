@@ -25,7 +25,6 @@ public class CameraShakeManage : MonoBehaviour
         }
         else
         {
-            shakeDuration = 0f;
             transform.localPosition = restPosition;
         }
     }
