@@ -116,7 +116,8 @@ namespace UnityEngine
             return found == null && transform.parent is not null ? transform.parent.gameObject.GetComponentInParent<T>() : found;
         }
 
-        static IEnumerable<GameObject> Live() => Host.objects.Where(o => o.activeInHierarchy);
+        /// <summary>The objects active in the scene, in the order they were made.</summary>
+        internal static IEnumerable<GameObject> Live() => Host.objects.Where(o => o.activeInHierarchy);
 
         public static GameObject Find(string name) => Live().FirstOrDefault(o => o.name == name);
         public static GameObject FindGameObjectWithTag(string tag) => Live().FirstOrDefault(o => o.tag == tag);

@@ -64,7 +64,7 @@ namespace UnityEngine
         internal static readonly HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
         static Collider[] Colliders() =>
-            Host.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Collider>()).Where(c => c.enabled).ToArray();
+            GameObject.Live().SelectMany(o => o.components.OfType<Collider>()).Where(c => c.enabled).ToArray();
 
         /// <summary>The nearest collider the ray enters within maxDistance; those holding origin are skipped.</summary>
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
@@ -88,7 +88,7 @@ namespace UnityEngine
         /// <summary>Moves the bodies, then tells each pair of colliders that has just come to overlap.</summary>
         internal static void Step()
         {
-            foreach (Rigidbody body in Host.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Rigidbody>()).ToArray())
+            foreach (Rigidbody body in GameObject.Live().SelectMany(o => o.components.OfType<Rigidbody>()).ToArray())
             {
                 Vector3 move = body.velocity * Time.fixedDeltaTime;
                 if (body.constraints.HasFlag(RigidbodyConstraints.FreezePositionX)) move.x = 0;
