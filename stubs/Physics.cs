@@ -1,7 +1,7 @@
 // Stands in for the Unity engine's physics (UnityEngine.Collider, SphereCollider, CapsuleCollider,
 // Rigidbody, RigidbodyConstraints, Collision, RaycastHit, Physics), kept plain: each collider is a
-// sphere at its object's position, bodies move by their velocity with no gravity, and colliders
-// that start to overlap get OnTriggerEnter or OnCollisionEnter.
+// sphere at its object's position, bodies move by their velocity with no gravity (a frozen axis
+// keeps no velocity), and colliders that start to overlap get OnTriggerEnter or OnCollisionEnter.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -90,11 +90,10 @@ namespace UnityEngine
         {
             foreach (Rigidbody body in GameObject.Live().SelectMany(o => o.components.OfType<Rigidbody>()).ToArray())
             {
-                Vector3 move = body.velocity * Time.fixedDeltaTime;
-                if (body.constraints.HasFlag(RigidbodyConstraints.FreezePositionX)) move.x = 0;
-                if (body.constraints.HasFlag(RigidbodyConstraints.FreezePositionY)) move.y = 0;
-                if (body.constraints.HasFlag(RigidbodyConstraints.FreezePositionZ)) move.z = 0;
-                body.transform.position += move;
+                if (body.constraints.HasFlag(RigidbodyConstraints.FreezePositionX)) body.velocity.x = 0;
+                if (body.constraints.HasFlag(RigidbodyConstraints.FreezePositionY)) body.velocity.y = 0;
+                if (body.constraints.HasFlag(RigidbodyConstraints.FreezePositionZ)) body.velocity.z = 0;
+                body.transform.position += body.velocity * Time.fixedDeltaTime;
             }
             Collider[] all = Colliders();
             var now = new HashSet<(Collider, Collider)>();

@@ -405,23 +405,32 @@ public class LevelTests : Scene
     [Fact]
     public void DroneSeeksShootsAndRunsOutOfBattery()
     {
+        GameData data = Data();
         Player();
-        Enemy(new Vector3(10, 0, 0));
+        Enemy(new Vector3(5, 0, 0));
+        Enemy(new Vector3(-6, 0, 0));
         var drone = Wire(Add<Drone>());
         drone.gameObject.AddComponent<Rigidbody>();
         drone.gameObject.AddComponent<AudioSource>();
-        (drone.myTransform, drone.speed, drone.Range, drone.batteryLife) = (drone.transform, 10, 3, 3);
+        (drone.myTransform, drone.speed, drone.Range, drone.batteryLife, drone.bulletSpeed) = (drone.transform, 10, 3, 3, 500);
         drone.batteryLifeSlider.maxValue = 3;
+        drone.bulletSpawn = Add<Transform>(drone.gameObject);
         drone.bulletPrefab = Prefab("shot");
         drone.bulletPrefab.AddComponent<Rigidbody>();
+        drone.bulletPrefab.AddComponent<SphereCollider>().isTrigger = true;
+        drone.bulletPrefab.AddComponent<ProjectileDamage>().damageAmount = 50;
         Run(0.5f);
         Assert.Equal("Searching", drone.droneInfo.text);
         Assert.True(drone.transform.position.x > 0 && drone.transform.forward.x > 0.5f);
         Assert.Null(Copy("shot"));
-        Run(1.5f);
+        Run(0.5f);
         Assert.Equal("Target", drone.droneInfo.text);
         Assert.NotNull(Copy("shot"));
+        Run(1);
+        Assert.Equal(1, data.totalKills);
+        Assert.True(drone.transform.forward.x < -0.5f);
         Run(1.1f);
+        Assert.Equal(2, data.totalKills);
         Assert.Equal("No Battery", drone.droneInfo.text);
         Assert.Equal(3, drone.batteryLifeSlider.value);
     }
