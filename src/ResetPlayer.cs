@@ -39,7 +39,7 @@ public class ResetPlayer : MonoBehaviour
         // revivePlayer stays true for two seconds and is then cleared again.
         StartCoroutine(DisableRevive());
         tempHold.pickUpAmount += 150;
-        weaponSwitch.secondaryWeaponActive = true;
+        weaponSwitch.SwitchSecondaryWeapon();
     }
 
     IEnumerator DisableRevive()

@@ -379,6 +379,9 @@ public class SelectionMenu : MonoBehaviour
     {
         playerSelect = false;
         primaryWeaponSelect = true;
+        meleeWeaponSelect = false;
+        gadgetWeaponSelect = false;
+        maskSelect = false;
 
         mainMenu.SetActive(false);
         weaponSelectionMain.SetActive(true);

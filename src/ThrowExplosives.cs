@@ -32,6 +32,8 @@ public class ThrowExplosives : MonoBehaviour
     }
     void Update()
     {
+		// The notices read the counts before a plant lowers them.
+		UpdateInfo ();
         // A new coroutine is started every frame. Each one that sees K on that frame plants a
         // gadget, provided the counts allow it.
         StartCoroutine(PlantExplosiveGadget());
@@ -39,23 +41,21 @@ public class ThrowExplosives : MonoBehaviour
 		// The gadget type is read after the plant check, so the check above still sees last
 		// frame's selection.
 		activeGadget = GameData.instance.gadgetType;
-
-		UpdateInfo ();
         
     }
     IEnumerator PlantExplosiveGadget()
     {
         if (activeGadget == gadget1Name)
         {
-			// The count is checked before the wait and reduced only after plantTime, so spare
-			// presses during that delay can start more plants than there are mines.
+			// The count is lowered before the wait, so a press during that delay cannot start more
+			// plants than there are mines.
 			if(CF2Input.GetKeyDown (KeyCode.K) && GameData.instance.seekerMines >= 1){
+	            GameData.instance.seekerMines--;
 	            plantExplosive = true;
 	            yield return new WaitForSeconds(plantTime);
 	            Instantiate(seekerMine, explosiveSpawn.position, explosiveSpawn.rotation);
 	            
 	            plantExplosive = false;
-	            GameData.instance.seekerMines--;
 				mAudioSource.clip = plantClip;
 				mAudioSource.Play ();
 				inGameText.text = "[ Tear Gas Out ]";
@@ -66,12 +66,12 @@ public class ThrowExplosives : MonoBehaviour
         else if (activeGadget == gadget2Name)
         {
 			if(CF2Input.GetKeyDown (KeyCode.K) && GameData.instance.remoteBombs >= 1) {
+	            GameData.instance.remoteBombs--;
 	            plantExplosive = true;
 					
 	            yield return new WaitForSeconds(plantTime);
 	            Instantiate(remoteBomb, explosiveSpawn.position, explosiveSpawn.rotation);
 	            plantExplosive = false;
-	            GameData.instance.remoteBombs--;
 				mAudioSource.clip = plantClip;
 				mAudioSource.Play ();
 				inGameText.text = "[ C4 BOMB PLANTED ]";

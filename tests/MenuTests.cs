@@ -109,6 +109,12 @@ public class MenuTests : Scene
         Host.Frame();
         Assert.Equal(effect.selectedSize, effect.maskIcon.transform.localScale);
         Assert.Equal(effect.normalSize, effect.meleeIcon.transform.localScale);
+
+        menu.MainMenu();
+        menu.WeaponSelectionError();
+        Host.Frame();
+        Assert.Equal(effect.selectedSize, effect.gunIcon.transform.localScale);
+        Assert.Equal(effect.normalSize, effect.maskIcon.transform.localScale);
     }
 
     [Fact]
