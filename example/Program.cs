@@ -1,7 +1,9 @@
 // The start: builds the level as its scene would, then plays it from standard input. Each line
 // names the keys held (e.g. "Space", "K", "Space P", or empty for none) for the next half second
-// of frames, after which the HUD Texts are printed. It ends at the end of input.
+// of frames, after which the HUD Texts are printed; a key named on consecutive lines stays held.
+// It ends at the end of input.
 using System;
+using System.Linq;
 using Stubs;
 using UnityEngine;
 using UnityEngine.UI;
@@ -122,21 +124,23 @@ static class Program
         }
 
         level.SetActive(true);
-        Console.WriteLine("Keys: Space fires, U reloads, K plants the gadget, R rolls. One line = half a second.");
+        Console.WriteLine("Keys: Space fires, U reloads, K plants the gadget, R rolls, LeftShift sprints. One line = half a second.");
         string line;
+        var held = new System.Collections.Generic.List<KeyCode>();
         while ((line = Console.ReadLine()) != null)
         {
-            var held = new System.Collections.Generic.List<KeyCode>();
+            var next = new System.Collections.Generic.List<KeyCode>();
             foreach (string name in line.Split(new[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries))
             {
-                if (Enum.TryParse(name, true, out KeyCode key)) held.Add(key);
+                if (Enum.TryParse(name, true, out KeyCode key)) next.Add(key);
                 else Console.Error.WriteLine("unknown key: " + name);
             }
-            held.ForEach(Host.Press);
+            held.Except(next).ToList().ForEach(Host.Release);
+            next.Except(held).ToList().ForEach(Host.Press);
+            held = next;
             Host.Run(0.5f);
-            held.ForEach(Host.Release);
             Console.WriteLine($"[{Time.time:F1}s] ammo {gun.currentAmmoTxt.text}/{gun.reserveText.text} | kills {hud.killsText.text}"
-                + $" | {cash.playerStatus.text} | cash {cash.rewardText.text} | clock {hud.timeText.text}"
+                + $" | {cash.playerStatus.text} | cash {cash.rewardText.text} | clock {hud.timeText.text} | stamina {stamina.staminaSlider.value:F1}"
                 + $" | {gun.gunInfoText.text} {gadgets.inGameText.text}");
         }
     }

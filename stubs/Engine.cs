@@ -47,6 +47,7 @@ namespace UnityEngine
         R = 114,
         T = 116,
         U = 117,
+        LeftShift = 304,
     }
 
     /// <summary>A key or button is "down" in the frame it was pressed and "up" in the frame it was released.</summary>

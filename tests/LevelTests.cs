@@ -140,7 +140,7 @@ public class LevelTests : Scene
         var stamina = Wire(player.AddComponent<PlayerStamina>());
         (stamina.staminaTime, stamina.staminaSlider.maxValue) = (0.5f, 0.5f);
         Host.Frame();
-        move.sprint = true;
+        Host.Press(KeyCode.LeftShift);
         Run(0.3f);
         Assert.InRange(stamina.time, 0.29f, 0.31f);
         Assert.Equal(stamina.time, stamina.staminaSlider.value, 0.03f);
@@ -149,6 +149,11 @@ public class LevelTests : Scene
         Assert.Equal(0.48f, stamina.time, 0.005f);
         Run(1);
         Assert.True(stamina.time <= 0);
+        Host.Release(KeyCode.LeftShift);
+        Tap(KeyCode.LeftShift);
+        Assert.True(move.sprint);
+        Host.Frame();
+        Assert.False(move.sprint);
     }
 
     [Fact]
