@@ -54,7 +54,7 @@ public class GunScript : MonoBehaviour {
 	{
 
         // After a shot at time t, the next one is allowed only once Time.time passes t + fireRate.
-        if (ControlFreak2.CF2Input.GetButton("Fire3") && Time.time > nextFire)
+        if (ControlFreak2.CF2Input.GetButton("Fire3") && !outofammo && !isReloading && Time.time > nextFire)
         {
             currentAmmo--;
             timer = 0;

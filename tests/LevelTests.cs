@@ -235,10 +235,15 @@ public class LevelTests : Scene
         Assert.Equal(new Vector3(0, 0, 9.5f), line.GetPosition(1));
         Run(0.1f);
         Assert.False(line.enabled);
-        Run(0.2f);
+        Run(0.5f);
         Host.ReleaseButton("Fire3");
         Host.Frame();
         Assert.Equal((2, 3), (gun.currentAmmo, gun.reserve));
+        (gun.currentAmmo, gun.reserve) = (0, 0);
+        Host.Frame();
+        Host.PressButton("Fire3");
+        Run(0.5f);
+        Assert.Equal(0, gun.currentAmmo);
     }
 
     [Fact]
