@@ -10,9 +10,9 @@ public class HoverMotion : MonoBehaviour
         mRigidbody = GetComponent<Rigidbody>();
     }
 
-    void Update()
+    void FixedUpdate()
     {
-        // A steady push along its own forward every frame keeps spawned objects flying the way
+        // A steady push along its own forward every physics step keeps spawned objects flying the way
         // their spawn point faced.
         mRigidbody.AddForce(transform.transform.forward * speed);
     }
