@@ -33,6 +33,7 @@ public class Grenade : MonoBehaviour
     void Start()
     {
         mRigidbody = GetComponent<Rigidbody>();
+        player = GameObject.FindGameObjectWithTag("Player");
     }
 
     // Update is called once per frame

@@ -18,8 +18,8 @@ public class WeaponDrop : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-        // The Player's components are fetched again every frame, and the weaponSwitch used on
-        // pickup comes from here.
+        // The Player's components are fetched again every frame; a pickup uses those of the
+        // object that touched the drop.
         player = GameObject.FindGameObjectWithTag("Player");
         weaponPickUp = player.GetComponent<WeaponDropPickUp>();
         weaponSwitch = player.GetComponent<WeaponSwitch>();
@@ -30,6 +30,7 @@ public class WeaponDrop : MonoBehaviour
        if (other.tag == "Player")
         {
             weaponPickUp = other.gameObject.GetComponent<WeaponDropPickUp>();
+            weaponSwitch = other.gameObject.GetComponent<WeaponSwitch>();
             // The drop name is written before SwitchSecondaryWeapon is called, and then the drop
             // object is removed.
             weaponPickUp.activeWeaponDropName = weaponName;
