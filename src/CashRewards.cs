@@ -45,11 +45,11 @@ public class CashRewards : MonoBehaviour {
         {
             playerStatus.text = "BEGINNER";
         }
-        else if(gameStats.totalKills > noviceKills && gameStats.totalKills < proKills && gameStats.totalKills < legendaryKills)
+        else if(gameStats.totalKills > noviceKills && gameStats.totalKills <= proKills && gameStats.totalKills < legendaryKills)
         {
             playerStatus.text = "NOVICE";
         }
-        else if(gameStats.totalKills > proKills && gameStats.totalKills < legendaryKills)
+        else if(gameStats.totalKills > proKills && gameStats.totalKills <= legendaryKills)
         {
             playerStatus.text = "PROFESSIONAL";
         }
