@@ -12,8 +12,8 @@ public class HoverMotion : MonoBehaviour
 
     void FixedUpdate()
     {
-        // A steady push along its own forward every physics step keeps spawned objects flying the way
-        // their spawn point faced.
+        // A steady push along its own forward every physics step keeps spawned objects flying the
+        // way their spawn point faced.
         mRigidbody.AddForce(transform.transform.forward * speed);
     }
 } //end of class
