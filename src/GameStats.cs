@@ -31,13 +31,13 @@ public class GameStats : MonoBehaviour
         totalKills = GameData.instance.totalKills;
         killsText.text = totalKills.ToString();
 
-        Highestkills();
+        HighestKills();
 
         GameData.instance.totalKills = highestKills;
         GameData.instance.days = days;
     }
 
-    void Highestkills()
+    void HighestKills()
     {
         if(totalKills > highestKills)
         {
@@ -60,8 +60,8 @@ public class GameStats : MonoBehaviour
         currentTime = TimeSpan.FromSeconds(time);
         // TimeSpan text is "hh:mm:ss", so the first two pieces are hours and minutes: 3725 s shows
         // "01:02".
-        string[] sphit = currentTime.ToString().Split(':');
+        string[] timeParts = currentTime.ToString().Split(':');
 
-        timeText.text = sphit[0] + ":" + sphit[1];
+        timeText.text = timeParts[0] + ":" + timeParts[1];
     }
 } //end of class

@@ -84,18 +84,18 @@ public class Grenade : MonoBehaviour
         {
         
         Vector3 targetPos = closest.transform.position;
-        Vector3 pullDir = myTransform.transform.position;
+        Vector3 minePosition = myTransform.transform.position;
         // Normalizing makes the force equal attractionStrength at any range: a strength of 10
         // pulls as hard at 50 units as at 1.
-        Vector3 relativeDir = (targetPos - pullDir).normalized;
+        Vector3 relativeDir = (targetPos - minePosition).normalized;
         mRigidbody.AddForce(relativeDir * attractionStrength);
         }
         
         else if(closest == null)
         {
             Vector3 targetPos = player.transform.position;
-            Vector3 pullDir = myTransform.transform.position;
-            Vector3 relativeDir = (targetPos - pullDir).normalized;
+            Vector3 minePosition = myTransform.transform.position;
+            Vector3 relativeDir = (targetPos - minePosition).normalized;
             mRigidbody.AddForce(relativeDir * attractionStrength);
         }
     }

@@ -48,7 +48,7 @@ public class PlayerStamina : MonoBehaviour {
 		}
 		}
 
-	IEnumerator ReduceS(){
+	IEnumerator DelayedReduceStamina(){
 		yield return new WaitForSeconds (3f);
 		time -= Time.deltaTime*1f;
 	}

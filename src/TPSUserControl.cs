@@ -74,8 +74,8 @@ public class TPSUserControl :MonoBehaviour
 			} else 
 			{
 				
-				Vector3 temp = new Vector3 (target.x, transform.rotation.eulerAngles.z, target.y);
-				desireRotation = Quaternion.LookRotation (temp);
+				Vector3 aimDirection = new Vector3 (target.x, transform.rotation.eulerAngles.z, target.y);
+				desireRotation = Quaternion.LookRotation (aimDirection);
 
 				player_turret.rotation = desireRotation;
 				anim.SetFloat ("AimHorizontal", target.x); 
