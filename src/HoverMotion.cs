@@ -14,6 +14,6 @@ public class HoverMotion : MonoBehaviour
     {
         // A steady push along its own forward every physics step keeps spawned objects flying the
         // way their spawn point faced.
-        mRigidbody.AddForce(transform.transform.forward * speed);
+        mRigidbody.AddForce(transform.forward * speed);
     }
 } //end of class

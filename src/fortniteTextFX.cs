@@ -40,13 +40,13 @@ public class fortniteTextFX : MonoBehaviour
         yield return new WaitForSeconds(1f);
         // currentString still holds the number after this clears the label.
         thisText.text = string.Empty;
-        GameObject leftNumber = Instantiate(leftSpawner, new Vector2(thisRectTransform.anchoredPosition.x, thisRectTransform.anchoredPosition.y), Quaternion.identity) as GameObject;
+        GameObject leftNumber = Instantiate(leftSpawner, new Vector2(thisRectTransform.anchoredPosition.x, thisRectTransform.anchoredPosition.y), Quaternion.identity);
         // False keeps the spawn coordinates as local values under the canvas.
         leftNumber.transform.SetParent(currentCanvas.transform, false);
         // For 14, left gets "1" and right gets "4".
         leftNumber.GetComponent<Text>().text = currentString.Substring(0, 1);
 
-        GameObject rightNumber = Instantiate(rightSpawner, new Vector2(thisRectTransform.anchoredPosition.x, thisRectTransform.anchoredPosition.y), Quaternion.identity) as GameObject;
+        GameObject rightNumber = Instantiate(rightSpawner, new Vector2(thisRectTransform.anchoredPosition.x, thisRectTransform.anchoredPosition.y), Quaternion.identity);
         rightNumber.transform.SetParent(currentCanvas.transform, false);
         rightNumber.GetComponent<Text>().text = currentString.Substring(1);
     }
