@@ -372,8 +372,8 @@ public class SelectionMenu : MonoBehaviour
     }
 
     /// <summary>
-    /// Forces the primary weapon screen. Only the player flag is cleared, so a melee, gadget or
-    /// mask flag left true stays set, and ShopSelectEffect checks mask before primary.
+    /// Forces the primary weapon screen and clears the other select flags, so ShopSelectEffect
+    /// highlights the gun icon.
     /// </summary>
     public void WeaponSelectionError()
     {
