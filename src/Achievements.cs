@@ -115,10 +115,10 @@ public class Achievements : MonoBehaviour
     //reach wave 5 achievement
     public Text reachWave5;
     public string reachWave5Info;
-    //reach ware 10 achievement
+    //reach wave 10 achievement
     public Text reachWave10;
     public string reachWave10Info;
-    //reach ware 15 achievement
+    //reach wave 15 achievement
     public Text reachWave15;
     public string reachWave15Info;
 

@@ -48,7 +48,7 @@ public class GunShoot : MonoBehaviour {
     public GameObject clip;
     public Transform clipSpawn;
 
-    //tempa holder and other scripts.
+    //temp holder and other scripts.
     TempHolder tempHold;
     WeaponSwitch weaponSwitch;
 
